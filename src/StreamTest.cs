@@ -1,0 +1,73 @@
+using UnityEngine;
+using System.IO;
+using System.Diagnostics;
+
+/// <summary>
+/// Writes the public input field to a fixed text file on R and reads it back on F; both steps use
+/// the same path field.
+/// </summary>
+public class StreamTest : MonoBehaviour {
+	public string input = "123";
+	public string output = "";
+
+	public string filePath = @"C:\UnityPJ\SaveToWord\test.txt";
+
+	void Update () {
+		if (Input.GetKeyDown("r"))
+			WriteFile(filePath);
+		if (Input.GetKeyDown("f"))
+			ReadFile(filePath);
+	}
+
+	/// <summary>
+	/// «апись строки в файл
+	/// </summary>
+	/// <param name="filepathIncludingFileName">“екущий путь и им¤ текстового файла</param>
+	void WriteFile(string filepathIncludingFileName)
+	{
+		UnityEngine.Debug.Log("запись");
+		// —оздаЄм поток дл¤ записи. ѕо умолчанию, StreamWriter использует кодировку UTF-8.
+		StreamWriter file = new StreamWriter(filepathIncludingFileName);
+		// WriteLine appends a line break, so the file holds input plus a newline and ReadLine
+		// later returns input alone.
+		file.WriteLine(input);
+		file.Flush();
+		// Close releases the file handle; without it a later read or Word open in the same session
+		// may find the file locked.
+		file.Close();
+	}
+
+	/// <summary>
+	/// —читать содержимое файла и запуситить WORD
+	/// </summary>
+	/// <param name="filepathIncludingFileName">“екущий путь и им¤ текстового файла</param>
+	void ReadFile(string filepathIncludingFileName)
+	{
+		UnityEngine.Debug.Log("чтение");
+		// —оздаем экземпл¤р приложени¤ Word
+		Microsoft.Office.Interop.Word.Application wordApp = new Microsoft.Office.Interop.Word.Application();
+		// Open takes the path by ref as an object, so it is boxed here first; it uses the field,
+		// not the parameter.
+		object filename = filePath;
+		// ќткрываем документ
+		wordApp.Documents.Open(ref filename, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
+			 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
+			 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
+			 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
+			 System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+		// ¬˚зываем метод Close
+		wordApp.ActiveDocument.Close(System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+		// ¬˚зываем метод Quit
+		wordApp.Quit(System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+		// –абота со словом завершена
+
+		//запускаем диалог MS Word 
+		System.Diagnostics.Process.Start(filePath);
+
+		// Reads only the first line, so output is null when the file is empty.
+		StreamReader file = new StreamReader(filepathIncludingFileName);
+		output = file.ReadLine();
+		UnityEngine.Debug.Log(output);
+		file.Close();
+	}
+}
