@@ -36,6 +36,26 @@ public class WordTestScr : MonoBehaviour
 			{ "<fio>", textBox2.text },
 			{ "<prof>", textBox3.text }
 		};
+
+		Microsoft.Office.Interop.Word.Application app = new Microsoft.Office.Interop.Word.Application();
+		try
+		{
+			app.Documents.Open(filename);
+			foreach (KeyValuePair<string, string> key in keys)
+			{
+				app.ActiveDocument.Content.Find.Execute(FindText: key.Key, ReplaceWith: key.Value, Replace: WdReplace.wdReplaceAll);
+			}
+			app.ActiveDocument.SaveAs(UnityEngine.Application.dataPath + "\\test1.docx");
+			app.ActiveDocument.Close();
+		}
+		catch (Exception e)
+		{
+			Debug.Log(e);
+		}
+		finally
+		{
+			app.Quit();
+		}
 	}
 
 	void Logick()
