@@ -49,16 +49,22 @@ public class StreamTest : MonoBehaviour {
 		// Open takes the path by ref as an object, so it is boxed here first; it uses the field,
 		// not the parameter.
 		object filename = filePath;
-		// ќткрываем документ
-		wordApp.Documents.Open(ref filename, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
-			 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
-			 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
-			 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
-			 System.Reflection.Missing.Value, System.Reflection.Missing.Value);
-		// ¬˚зываем метод Close
-		wordApp.ActiveDocument.Close(System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
-		// ¬˚зываем метод Quit
-		wordApp.Quit(System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+		try
+		{
+			// ќткрываем документ
+			wordApp.Documents.Open(ref filename, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
+				 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
+				 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
+				 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
+				 System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+			// ¬˚зываем метод Close
+			wordApp.ActiveDocument.Close(System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+		}
+		finally
+		{
+			// ¬˚зываем метод Quit
+			wordApp.Quit(System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+		}
 		// –абота со словом завершена
 
 		//запускаем диалог MS Word 

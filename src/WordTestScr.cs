@@ -60,10 +60,10 @@ public class WordTestScr : MonoBehaviour
 
 	void Logick()
 	{
-		Microsoft.Office.Interop.Word.Application app = new Microsoft.Office.Interop.Word.Application();
 		if (File.Exists(@"C:\UnityPJ\SaveToWord\test.docx"))
 		{
 			text.text = "Есть";
+			Microsoft.Office.Interop.Word.Application app = new Microsoft.Office.Interop.Word.Application();
 			try
 			{
 				// The copy is made by opening the template and saving under a new name, leaving

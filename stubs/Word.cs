@@ -10,9 +10,11 @@ namespace Microsoft.Office.Interop.Word
 
 	public class Application
 	{
+		public static int running;
+		public Application() => running++;
 		public Documents Documents = new Documents();
 		public Document ActiveDocument => Documents.last;
-		public void Quit(params object[] options) { }
+		public void Quit(params object[] options) => running--;
 	}
 
 	public class Documents

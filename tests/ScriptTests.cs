@@ -16,20 +16,22 @@ public class ScriptTests
 	{
 		Directory.SetCurrentDirectory(Directory.CreateTempSubdirectory().FullName);
 		Console.SetOut(log);
+		Microsoft.Office.Interop.Word.Application.running = 0;
 	}
 
 	void Play(params string[] lines)
 	{
 		foreach (string line in lines)
 			Player.Frame(scripts, line);
+		Assert.Equal(0, Microsoft.Office.Interop.Word.Application.running);
 	}
 
 	[Fact]
 	public void RWritesInputThatFTakesThroughWordToTheShellLaunch()
 	{
-		Play("input=первая строка", "r", "f");
+		Play("f", "input=первая строка", "r", "f");
 		Assert.Equal("первая строка\n", File.ReadAllText(@"C:\UnityPJ\SaveToWord\test.txt"));
-		Assert.StartsWith("запись\nчтение\nWin32Exception", log.ToString());
+		Assert.Contains("запись\nчтение\nWin32Exception", log.ToString());
 	}
 
 	[Fact]
