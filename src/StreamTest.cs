@@ -20,13 +20,13 @@ public class StreamTest : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// «апись строки в файл
+	/// Запись строки в файл
 	/// </summary>
-	/// <param name="filepathIncludingFileName">“екущий путь и им¤ текстового файла</param>
+	/// <param name="filepathIncludingFileName">Текущий путь и имя текстового файла</param>
 	void WriteFile(string filepathIncludingFileName)
 	{
 		UnityEngine.Debug.Log("запись");
-		// —оздаЄм поток дл¤ записи. ѕо умолчанию, StreamWriter использует кодировку UTF-8.
+		// Создаём поток для записи. По умолчанию, StreamWriter использует кодировку UTF-8.
 		StreamWriter file = new StreamWriter(filepathIncludingFileName);
 		// WriteLine appends a line break, so the file holds input plus a newline and ReadLine
 		// later returns input alone.
@@ -38,34 +38,34 @@ public class StreamTest : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// —читать содержимое файла и запуситить WORD
+	/// Считать содержимое файла и запуситить WORD
 	/// </summary>
-	/// <param name="filepathIncludingFileName">“екущий путь и им¤ текстового файла</param>
+	/// <param name="filepathIncludingFileName">Текущий путь и имя текстового файла</param>
 	void ReadFile(string filepathIncludingFileName)
 	{
 		UnityEngine.Debug.Log("чтение");
-		// —оздаем экземпл¤р приложени¤ Word
+		// Создаем экземпляр приложения Word
 		Microsoft.Office.Interop.Word.Application wordApp = new Microsoft.Office.Interop.Word.Application();
 		// Open takes the path by ref as an object, so it is boxed here first; it uses the field,
 		// not the parameter.
 		object filename = filePath;
 		try
 		{
-			// ќткрываем документ
+			// Открываем документ
 			wordApp.Documents.Open(ref filename, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
 				 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
 				 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
 				 System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
 				 System.Reflection.Missing.Value, System.Reflection.Missing.Value);
-			// ¬˚зываем метод Close
+			// Вызываем метод Close
 			wordApp.ActiveDocument.Close(System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
 		}
 		finally
 		{
-			// ¬˚зываем метод Quit
+			// Вызываем метод Quit
 			wordApp.Quit(System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
 		}
-		// –абота со словом завершена
+		// Работа со словом завершена
 
 		//запускаем диалог MS Word 
 		System.Diagnostics.Process.Start(filePath);
