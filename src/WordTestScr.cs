@@ -18,7 +18,7 @@ public class WordTestScr : MonoBehaviour
 	{
 		if (Input.GetKeyDown(KeyCode.Space))
 		{
-			Logick();
+			CopyTemplate();
 		}
 	}
 
@@ -58,7 +58,7 @@ public class WordTestScr : MonoBehaviour
 		}
 	}
 
-	void Logick()
+	void CopyTemplate()
 	{
 		if (File.Exists(@"C:\UnityPJ\SaveToWord\test.docx"))
 		{
